@@ -1,0 +1,11 @@
+/// <summary>
+/// Values are pinned so serialized settings survive reordering of members.
+/// </summary>
+[System.Serializable]
+public enum MovementTransferOnJump
+{
+	None = 0,
+	InitTransfer = 1,
+	PermaTransfer = 2,
+	PermaLocked = 3,
+}
