@@ -236,7 +236,7 @@ public class banda : MonoBehaviour
 
 	public Texture banda_tasveer;
 
-	private bool atom;
+	private bool atom = true;
 	private bool assar;
 	private bool assar2;
 
@@ -378,6 +378,9 @@ public class banda : MonoBehaviour
 	public IEnumerator tee_put_cam()
 	{
 		Time.timeScale = 1;
+		// The tee's name, par<N>_<k>, gives the hole's par; the flag is chosen before the ball is teed.
+		par_num = hole_trans[hole].name[3] - '0';
+		game_helper();
 		auto_aim.rotationDamping = 0;
 		auto_aim.gaindi_going = false;
 		clubs.SetActive(false);
@@ -457,8 +460,10 @@ public class banda : MonoBehaviour
 		auto_aim.gaindi_going = false;
 		anim.SetBool("idle", true);
 		anim.SetBool("prepare", false);
-		// Wind speed is a random value from 0 to 6.1, drawn fresh for each shot.
+		// Wind speed is a random value from 0 to 6.1, drawn fresh for each shot with its side.
 		wind = Random.Range(0.0f, 6.1f);
+		wind_dir_var = Random.Range(0, 2);
+		wind_dir = wind_dir_var == 0;
 		auto_aim.one_item = false;
 		auto_aim.target = ball.transform;
 		auto_aim.distance = 50;
@@ -842,6 +847,7 @@ public class banda : MonoBehaviour
 		yield return new WaitForSeconds(0.1f);
 		showDialogBalloon = true;
 		rateUsTexture = RateU.rateUs;
+		hint_show = PlayerPrefs.GetInt("hint", 0) == 0;
 
 		Time.timeScale = 1;
 		kaala_time_temp = 2;
