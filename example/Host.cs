@@ -43,7 +43,7 @@ public class Host
 		Engine.Pointer(x1, y1);
 		Engine.Press();
 		Frames(1);
-		int n = Math.Max(1, (int)Math.Round(seconds / Engine.FrameTime));
+		int n = (int)Math.Round(seconds / Engine.FrameTime);
 		for (int i = 1; i <= n; i++)
 		{
 			Engine.Pointer(x1 + (x2 - x1) * i / n, y1 + (y2 - y1) * i / n);
@@ -105,8 +105,10 @@ public class Host
 			var mat = g.GetComponent<Renderer>()?.material;
 			string shows = g.GetComponent<SpriteRenderer>()?.sprite?.name ?? g.GetComponent<TextMesh>()?.text ?? mat?.mainTexture?.name ?? mat?.name;
 			string playing = g.GetComponent<Animator>()?.state;
+			var scroll = mat?.GetTextureOffset("_MainTex") ?? new Vector2(0, 0);
 			output.WriteLine($"  {g.name} {g.transform.position} heading {g.transform.eulerAngles.y:F0}"
-				+ (string.IsNullOrEmpty(shows) ? "" : " shows " + shows) + (playing == null ? "" : " playing " + playing));
+				+ (string.IsNullOrEmpty(shows) ? "" : " shows " + shows) + (playing == null ? "" : " playing " + playing)
+				+ (scroll.x == 0 && scroll.y == 0 ? "" : $" scrolled {scroll.x:F2}, {scroll.y:F2}"));
 		}
 	}
 }

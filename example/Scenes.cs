@@ -104,7 +104,8 @@ public static class Scenes
 		return g;
 	}
 
-	// A green with its flag and hole, a pond short of it on the right, and out-of-bounds slabs all round.
+	// A green with its flag and hole, a pond that a weak shot from the third par 3 finds, and out-of-bounds slabs
+	// all round, 120 behind the flag and 800 to each side.
 	static GameObject Green(string name, float x, out GameObject flag, out GameObject point)
 	{
 		var green = Make(name, null, x);
@@ -112,13 +113,13 @@ public static class Scenes
 		point = Make(name == "green1" ? "point1" : "point2", green, 0, 0, 12);
 		Trigger("hole", green, Vector3.zero, new Vector3(6, 2, 6));
 
-		var water = Trigger("water", null, new Vector3(x + 250, 0, -300), new Vector3(200, 6, 300));
+		var water = Trigger("water", null, new Vector3(x + 150, 0, -330), new Vector3(160, 6, 160));
 		water.AddComponent<Renderer>().material = new Material { name = "water" };
 		water.AddComponent<UVScroller_water>();
 
 		var size_x = new Vector3(2400, 2000, 400);
 		var size_z = new Vector3(400, 2000, 2100);
-		Trigger("out", null, new Vector3(x, 0, 450), size_x);
+		Trigger("out", null, new Vector3(x, 0, 320), size_x);
 		Trigger("out", null, new Vector3(x, 0, -1850), size_x);
 		Trigger("out", null, new Vector3(x - 1000, 0, -600), size_z);
 		Trigger("out", null, new Vector3(x + 1000, 0, -600), size_z);

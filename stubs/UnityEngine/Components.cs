@@ -27,9 +27,10 @@ namespace UnityEngine
 	{
 		public Color color = new Color(1, 1, 1, 1);
 		public Texture mainTexture;
-		internal readonly Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
+		readonly Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
 
 		public void SetTextureOffset(string name, Vector2 offset) => offsets[name] = offset;
+		public Vector2 GetTextureOffset(string name) => offsets.TryGetValue(name, out var offset) ? offset : new Vector2(0, 0);
 	}
 
 	public class Renderer : Component

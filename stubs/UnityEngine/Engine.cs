@@ -53,7 +53,7 @@ namespace UnityEngine
 
 		public static void LoadScene(string name)
 		{
-			foreach (var g in objects) Kill(g);
+			foreach (var g in objects.ToList()) if (!g.destroyed) Kill(g);
 			objects.Clear();
 			coroutines.Clear();
 			invokes.Clear();
