@@ -95,8 +95,9 @@ public class Host
 		}
 	}
 
-	public void Look()
+	public void Look(TextWriter to = null)
 	{
+		var output = to ?? this.output;
 		output.WriteLine("-- screen --");
 		foreach (var d in Engine.Screen) output.WriteLine("  " + d);
 		output.WriteLine("-- objects --");

@@ -40,6 +40,17 @@ public sealed class Game : IDisposable
 		return this;
 	}
 
+	// Plays on, a frame at a time, until the condition holds or the seconds run out.
+	public bool Until(Func<bool> condition, float seconds)
+	{
+		for (int i = 0; i * Engine.FrameTime < seconds; i++)
+		{
+			if (condition()) return true;
+			Host.Frames(1);
+		}
+		return condition();
+	}
+
 	// What has been printed since the last call.
 	int read;
 	public string Said()
@@ -53,9 +64,9 @@ public sealed class Game : IDisposable
 
 	public string Look()
 	{
-		Said();
-		Host.Look();
-		return Said();
+		var seen = new StringWriter();
+		Host.Look(seen);
+		return seen.ToString();
 	}
 
 	public GameObject Find(string name) => GameObject.Find(name);
