@@ -843,6 +843,9 @@ public class banda : MonoBehaviour
 
 	public IEnumerator Start()
 	{
+		// A round starts at hole 0, with a clean card.
+		if (hole == 0)
+			resetTableArrays();
 		// The short delay lets other objects finish their setup before the first state starts.
 		yield return new WaitForSeconds(0.1f);
 		showDialogBalloon = true;

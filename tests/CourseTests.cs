@@ -77,6 +77,7 @@ public class CourseTests
 		Assert.Matches("Texture wind_(left|rite)", screen);
 		Assert.DoesNotContain("[sound] wooden_shot_audio", g.Said());
 
+		Assert.Equal(40, Camera.main.transform.eulerAngles.y, 0);
 		var teer = GameObject.Find("teer").transform;
 		Assert.Equal(Ball.transform.position, teer.position);
 		float start = teer.eulerAngles.y;
@@ -150,14 +151,14 @@ public class CourseTests
 	public void Holing_out_scores_against_par_pays_the_bonus_shows_the_card_and_a_tap_opens_the_next_hole()
 	{
 		using var g = new Game();
-		Aiming(g).Do($"hold {shot} 3.5", "wait 25", club, "click 592 662", "click 536 664", $"hold {shot} 2", "wait 3");
+		g.Start("menu").Do("press aaho", "wait 21", $"hold {shot} 3.5", "wait 25", club, "click 592 662", "click 536 664", $"hold {shot} 2", "wait 3");
 		Assert.Contains("[ads] completeAds", g.Said());
 		Assert.True(g.Until(() => g.Screen.Contains("Texture birdie"), 5));
 		Assert.True(g.Until(() => g.Screen.Contains("Texture score_card"), 7));
 		Assert.Equal(1525, PlayerPrefs.GetInt("cash"));
 		string card = g.Screen;
 		foreach (var cell in new[] { "\"-1\" (scorecard_white) [314 252", "\"-1\" (scorecard_white) [1070 252", "\"500\" (scorecard_white) [314 360",
-			"\"3\" (scorecard_white) [314 415", "\"36\" (scorecard_white) [1070 415", "\"0\" (scorecard_white) [1070 470", "Button rateUsGuiStyle" })
+			"\"3\" (scorecard_white) [314 415", "\"36\" (scorecard_white) [1070 415", "\"0\" (scorecard_white) [1070 470", "Button rateUsGuiStyle on rateUsTexture" })
 			Assert.Contains(cell, card);
 		g.Do("wait 0.1");
 		Assert.NotEqual(card.Split('\n')[1], g.Screen.Split('\n')[1]);
@@ -182,6 +183,11 @@ public class CourseTests
 		Assert.Contains("[ads] failedAds", g.Said());
 		g.Do("click 936 459");
 		Assert.Equal((0, "par3"), (banda.hole, Application.loadedLevelName));
+		g.Do("wait 21");
+		Sink(g);
+		Assert.True(g.Until(() => g.Screen.Contains("Texture score_card"), 20));
+		Assert.Contains("\"0\" (scorecard_white) [986 252", g.Screen);
+		Assert.Contains("\"-2\" (scorecard_white) [1070 252", g.Screen);
 		banda.hole = 8;
 		g.Start("par4").Do("wait 21");
 		Sink(g);
