@@ -188,7 +188,8 @@ public static class Scenes
 		b.teer.AddComponent<teer>();
 		b.idle_transform_banda = Make("idle_transform_banda", b.teer, 4, 0, 0);
 		b.idle_transform_putter = Make("idle_transform_putter", b.teer, 3, 0, 0);
-		b.preputt = Make("preputt", b.teer, 0, 0, 6);
+		// Beside the ball as the putting view first frames it: 70 behind and 35 above, looking at it.
+		b.preputt = Make("preputt", cam, 4, 0, 78.3f);
 
 		var display = Make("panga_display", null, 0, 100, 0);
 		display.AddComponent<Camera>();

@@ -43,11 +43,7 @@ namespace UnityEngine
 		// Takes a scene object out of play: it is kept as the original that Instantiate copies.
 		public static GameObject Prefab(GameObject g)
 		{
-			foreach (var o in Subtree(g))
-			{
-				o.prefab = true;
-				objects.Remove(o);
-			}
+			foreach (var o in Subtree(g)) objects.Remove(o);
 			return g;
 		}
 
@@ -82,7 +78,7 @@ namespace UnityEngine
 						s.awoken = true;
 						Call(s, "Awake");
 					}
-					if (s.enabled && !g.prefab) Call(s, "OnEnable");
+					if (s.enabled) Call(s, "OnEnable");
 				}
 		}
 

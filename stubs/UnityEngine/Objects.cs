@@ -36,7 +36,6 @@ namespace UnityEngine
 	{
 		internal readonly List<Component> components = new List<Component>();
 		internal bool active_self = true;
-		internal bool prefab;
 		public string tag = "Untagged";
 
 		public GameObject(string name)
@@ -150,7 +149,6 @@ namespace UnityEngine
 			}
 		}
 
-		public int childCount => children.Count;
 		public Transform GetChild(int index) => children[index];
 
 		public Vector3 localPosition { get => local_position; set => local_position = value; }
@@ -161,7 +159,7 @@ namespace UnityEngine
 			set => local_position = parent == null ? value : parent.rotation.inverse * (value - parent.position);
 		}
 
-		public Quaternion rotation
+		internal Quaternion rotation
 		{
 			get => parent == null ? local_rotation : parent.rotation * local_rotation;
 			set => local_rotation = parent == null ? value : parent.rotation.inverse * value;
