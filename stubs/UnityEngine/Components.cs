@@ -167,7 +167,7 @@ namespace UnityEngine
 			var triggers = live.Select(g => g.GetComponent<BoxCollider>()).Where(c => c != null && c.isTrigger).ToList();
 			foreach (var body in live.Select(g => g.GetComponent<Rigidbody>()).Where(b => b != null).ToList())
 			{
-				if (body.constraints != RigidbodyConstraints.None || body.destroyed) continue;
+				if (body.constraints != RigidbodyConstraints.None) continue;
 				Transform t = body.transform;
 				body.velocity += gravity * dt;
 				Vector3 p = t.position + body.velocity * dt;

@@ -35,11 +35,6 @@ namespace UnityEngine
 
 		public static IEnumerable<GameObject> Objects => objects;
 
-		internal static void Register(GameObject g)
-		{
-			objects.Add(g);
-		}
-
 		// Takes a scene object out of play: it is kept as the original that Instantiate copies.
 		public static GameObject Prefab(GameObject g)
 		{

@@ -42,7 +42,7 @@ namespace UnityEngine
 		{
 			this.name = name;
 			AddComponent<Transform>();
-			Engine.Register(this);
+			Engine.objects.Add(this);
 		}
 
 		public Transform transform => (Transform)components[0];
@@ -52,10 +52,9 @@ namespace UnityEngine
 		public void SetActive(bool value)
 		{
 			if (value == active_self) return;
-			var was = Engine.Subtree(this).Where(g => g.activeInHierarchy).ToList();
+			if (!value) Engine.StopAll(Engine.Subtree(this).Where(g => g.activeInHierarchy));
 			active_self = value;
 			if (value) Engine.Enable(Engine.Subtree(this).Where(g => g.activeInHierarchy));
-			else Engine.StopAll(was);
 		}
 
 		public T AddComponent<T>() where T : Component, new()
