@@ -233,8 +233,7 @@ namespace UnityEngine
 			foreach (var i in invokes.ToList())
 				if (Time.time >= i.at && !i.owner.destroyed)
 				{
-					if (i.rate > 0) i.at += i.rate;
-					else invokes.Remove(i);
+					i.at += i.rate;
 					Call(i.owner, i.method);
 				}
 			foreach (var s in Running()) if (!s.destroyed) Call(s, "LateUpdate");
