@@ -9,8 +9,6 @@ using UnityEngine.UI;
 
 public static class Scenes
 {
-	public static readonly string[] Names = { "menu", "par3", "par4", "par5", "help" };
-
 	static List<GameObject> made;
 
 	public static void Build(string name)

@@ -69,7 +69,5 @@ public sealed class Game : IDisposable
 		return seen.ToString();
 	}
 
-	public GameObject Find(string name) => GameObject.Find(name);
-
 	public void Dispose() => File.Delete(prefs);
 }
