@@ -28,6 +28,9 @@ public class ball_script : MonoBehaviour
 	{
 		if (other.tag == "hole") {
 			banda.ball_hole = true;
+			// The ball drops into the cup and stays there.
+			transform.position = other.transform.position;
+			body.velocity = Vector3.zero;
 		} else if (other.tag == "water") {
 			banda.water_hazard = true;
 			Destroy (gameObject);

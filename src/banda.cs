@@ -155,8 +155,8 @@ public class banda : MonoBehaviour
 	private int vic_audio_rand;
 
     /// <summary>
-    /// Clears the per-hole tables. They are static, so scene reloads between holes never reset
-    /// them; only this call does.
+    /// Clears the per-hole tables and their total. They are static, so scene reloads between
+    /// holes never reset them; only this call does.
     /// </summary>
     public virtual void resetTableArrays()
     {
@@ -165,6 +165,7 @@ public class banda : MonoBehaviour
         wh_array = new int[9];
         ob_array = new int[9];
         par_array = new int[9];
+        tscore = 0;
     }
 
 	public GUIStyle ls;
@@ -1155,8 +1156,6 @@ public class banda : MonoBehaviour
 				// keeps turning the aim. A 200-pixel offset adds 1 degree per frame.
 				eay2 += (Input.mousePosition.x - mpmp.x) / 200;
 
-				if (!(eay2 < 181f) && !(eay2 > 361f))
-					eay2 = (360 - eay2) * -1;
 				// Aim may swing at most 10 degrees either side of the camera heading captured
 				// after the input camera settled.
 				eay2 = Mathf.Clamp(eay2, eay - 10, eay + 10);

@@ -184,8 +184,7 @@ public class menu : MonoBehaviour {
         // and hidden at every other time. The outfit tab shifts it by 15 units and stacks both
         // models at -1900, so the one chosen later through SetActive stands in the same spot. The
         // character tab spreads them to -1915 and -1885 and shows both side by side.
-        if ( isdress || ischar )
-            if (second ) {
+        if ( (isdress || ischar) && second ) {
             characters.SetActive(true);
                 if (isdress) {
 					characters.transform.position = new Vector3 (1885, characters.transform.position.y, characters.transform.position.z);

@@ -85,6 +85,18 @@ public class CourseTests
 		Assert.Equal(start + 10, teer.eulerAngles.y, 1);
 		g.Do("drag 900 300 100 300 3");
 		Assert.Equal(start - 10, teer.eulerAngles.y, 1);
+
+		// A ball just right of the line to the flag: the aim's centre is near 180 and turns past it.
+		using var h = new Game();
+		banda.hole = 4;
+		h.Start("par3");
+		GameObject.Find("par4_2").transform.position += new Vector3(70, 0, 0);
+		h.Do("wait 21");
+		teer = GameObject.Find("teer").transform;
+		start = teer.eulerAngles.y;
+		Assert.InRange(start, 171, 180);
+		h.Do("drag 400 300 900 300 2");
+		Assert.Equal(start + 10, teer.eulerAngles.y, 1);
 	}
 
 	[Fact]
@@ -167,6 +179,16 @@ public class CourseTests
 		g.Do("wait 21");
 		Assert.Contains("\"4\" (parhole_style) [935", g.Screen);
 		Assert.Contains("\"2\" (parhole_style) [1040", g.Screen);
+
+		// A full putt from 70 short of the flag, with the out-of-bounds behind the green, stays in the hole.
+		using var h = new Game();
+		Aiming(h).Do($"hold {shot} 4", "wait 4.5");
+		Ball.transform.position = new Vector3(0, 0, -70);
+		Ball.GetComponent<Rigidbody>().velocity = Vector3.zero;
+		h.Do("wait 16", club, "click 592 662", "click 536 733", $"hold {shot} 4", "wait 6");
+		Assert.Equal(Vector3.zero, Ball.transform.position);
+		Assert.True(h.Until(() => h.Screen.Contains("Texture score_card"), 20));
+		Assert.DoesNotContain("[sound] ob_sound", h.Said());
 	}
 
 	[Fact]
@@ -184,6 +206,7 @@ public class CourseTests
 		g.Do("click 936 459");
 		Assert.Equal((0, "par3"), (banda.hole, Application.loadedLevelName));
 		g.Do("wait 21");
+		Assert.Contains("\"Score : 0\"", g.Screen);
 		Sink(g);
 		Assert.True(g.Until(() => g.Screen.Contains("Texture score_card"), 20));
 		Assert.Contains("\"0\" (scorecard_white) [986 252", g.Screen);

@@ -210,6 +210,9 @@ public class MenuTests
 		Assert.Contains("[analytics] telterel_button play", g.Said());
 		Assert.Contains("[ads] HideBanner", g.Do("click 1160 40", "wait 0.1").Said());
 		Assert.Contains("characters", g.Look());
+		Assert.Contains("[ads] ShowBanner", g.Do("click 671 750", "wait 0.1").Said());
+		Assert.DoesNotContain("characters", g.Look());
+		Assert.Contains("[ads] HideBanner", g.Do("click 141 750", "wait 0.1").Said());
 		Assert.Contains("[ads] ShowBanner", g.Do("key Escape", "wait 0.1").Said());
 		Assert.DoesNotContain("characters", g.Look());
 	}
