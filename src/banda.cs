@@ -1558,7 +1558,8 @@ public class banda : MonoBehaviour
 
 	public void shashka_show()
 	{
-		mango += Time.deltaTime / 2;
+		if (Event.current.type == EventType.Repaint)
+			mango += Time.deltaTime / 2;
 		// The banner grows from zero to full size over 2 seconds. mango is never reset, so it only
 		// grows once per scene load.
 		variable = Mathf.Lerp(0, text_to_display.width, mango);

@@ -44,8 +44,10 @@ public class helping_help : MonoBehaviour {
 
 		GUI.Label(new Rect(0, 0, 1280, 100), "HOW TO PLAY...",ls);
 		
-		// Dividing by 4 makes the first hint last 4 seconds before the swipe hint starts.
-		time_hi_time += Time.deltaTime/4;
+		// Dividing by 4 makes the first hint last 4 seconds before the swipe hint starts. OnGUI also
+		// runs for layout and input events, so time moves on only in the frame's Repaint pass.
+		if(Event.current.type == EventType.Repaint)
+			time_hi_time += Time.deltaTime/4;
 		if(time_hi_time >= 1 && help_show1)
 		{
 			help_show1=false;
@@ -54,7 +56,7 @@ public class helping_help : MonoBehaviour {
 		}
 		// The hand starts moving after a 2 s pause, descending 250 units per second from 550 to
 		// 200, about 1.4 s.
-		if(time_hi_time >= 0.5f && help_show2)
+		if(time_hi_time >= 0.5f && help_show2 && Event.current.type == EventType.Repaint)
 		{
 			if(hand_height<=200)
 			{

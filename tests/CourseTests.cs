@@ -166,6 +166,9 @@ public class CourseTests
 		g.Start("menu").Do("press aaho", "wait 21", $"hold {shot} 3.5", "wait 25", club, "click 592 662", "click 536 664", $"hold {shot} 2", "wait 3");
 		Assert.Contains("[ads] completeAds", g.Said());
 		Assert.True(g.Until(() => g.Screen.Contains("Texture birdie"), 5));
+		// The banner grows with the frames, not with taps: ten taps take 30 frames.
+		g.Do(Enumerable.Repeat("click 640 600", 10).ToArray());
+		Assert.Contains("Texture birdie [620.2 380.2 39.7x39.7]", g.Screen);
 		Assert.True(g.Until(() => g.Screen.Contains("Texture score_card"), 7));
 		Assert.Equal(1525, PlayerPrefs.GetInt("cash"));
 		string card = g.Screen;

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -27,6 +28,11 @@ public class HelpTests
 		var rest = ball.transform.position;
 		g.Do("wait 3");
 		Assert.Equal(rest, ball.transform.position);
+
+		// Taps move the hints on no faster than time: 7.2 s of them leave the hand still coming down.
+		using var h = new Game();
+		h.Start("help").Do(Enumerable.Repeat("click 640 400", 120).ToArray());
+		Assert.Contains("Texture haath2 [750 2", h.Screen);
 	}
 
 	[Fact]
